@@ -6,6 +6,8 @@ using System;
 using System.Collections.Generic;
 using GameManager.Model;
 using GameManager.Model.Exception;
+using Recovery = GameManager.Model.Recovery;
+using Upgrade = GameManager.Model.Upgrade;
 
 namespace GameManager.Controller
 {

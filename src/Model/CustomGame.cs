@@ -211,7 +211,9 @@ namespace GameManager.Model
         {
             GameDefinitionFile gdf = new GameDefinitionFile(GDFPath);
             // The embedded image is extracted to the temp path; if none is extracted, BoxArtPath
-            // stays as loaded.
+            // stays as loaded. A copy left there earlier under the same InstallID is removed
+            // first, so a definition file without an image does not pick it up.
+            File.Delete(m_tempImagePath);
             gdf.BreakDown(this, m_tempImagePath);
 
             if (File.Exists(m_tempImagePath))
