@@ -211,9 +211,7 @@ namespace GameManager.Model
         {
             GameDefinitionFile gdf = new GameDefinitionFile(GDFPath);
             // The embedded image is extracted to the temp path; if none is extracted, BoxArtPath
-            // stays as loaded. A copy left there earlier under the same InstallID is removed
-            // first, so a definition file without an image does not pick it up.
-            File.Delete(m_tempImagePath);
+            // stays as loaded.
             gdf.BreakDown(this, m_tempImagePath);
 
             if (File.Exists(m_tempImagePath))
