@@ -1,6 +1,6 @@
 // GameManager.Tests
 // ViewTests.cs
-// 主窗口与其对话框、输入框：任务1、3、4、9、10与13在界面中的部分
+// 主窗口与其对话框、输入框：任务1、3、4、9、10、12与13在界面中的部分
 
 using System;
 using System.Collections.Generic;
@@ -31,14 +31,48 @@ namespace GameManager.Tests
         }
 
         /// <summary>
-        /// 对话框显示后在界面线程上执行用户的操作
+        /// 显示对话框，并在它显示后于界面线程上执行用户的操作；操作失败时关闭对话框，再抛出失败
         /// </summary>
-        private static void WhenShown(Action action)
+        private static void ShowWith(Action show, Action action)
         {
+            Exception failure = null;
             Timer timer = new Timer();
             timer.Interval = 100;
-            timer.Tick += (sender, e) => { timer.Stop(); action(); };
+            timer.Tick += (sender, e) =>
+            {
+                timer.Stop();
+                try
+                {
+                    action();
+                }
+                catch (Exception ex)
+                {
+                    failure = ex;
+                    Application.OpenForms[Application.OpenForms.Count - 1].Close();
+                }
+            };
             timer.Start();
+            show();
+            if (failure != null)
+            {
+                throw failure;
+            }
+        }
+
+        private static IEnumerable<Control> AllControls(Control parent)
+        {
+            return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(AllControls(c)));
+        }
+
+        /// <summary>
+        /// 在目录选择对话框中选中“Personal”（即HOME）并确定
+        /// </summary>
+        private static void ChooseHomeFolder()
+        {
+            Form dialog = Application.OpenForms[Application.OpenForms.Count - 1];
+            TreeView tree = AllControls(dialog).OfType<TreeView>().Single();
+            tree.SelectedNode = tree.Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Text == "Personal");
+            AllControls(dialog).OfType<Button>().Single(b => b.Text == "OK").PerformClick();
         }
 
         [Fact]
@@ -88,6 +122,27 @@ namespace GameManager.Tests
         }
 
         [Fact]
+        public void ChosenGameFolderIsTakenAndTheWorkingFolderFollowsWhileEqual()
+        {
+            string home = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
+            using (MainForm form = new MainForm())
+            {
+                form.Show();
+                Raise(form, "btnAdd_Click", EventArgs.Empty);
+                TextBox directory = Get<TextBox>(form, "txtDirectory");
+                TextBox workDir = Get<TextBox>(form, "txtWorkDir");
+
+                ShowWith(() => Raise(form, "btnExpDirectory_Click", EventArgs.Empty), ChooseHomeFolder);
+                Assert.Equal(home, directory.Text);
+                Assert.Equal(home, workDir.Text);
+
+                workDir.Text = "/tmp";
+                ShowWith(() => Raise(form, "btnExpDirectory_Click", EventArgs.Empty), ChooseHomeFolder);
+                Assert.Equal("/tmp", workDir.Text);
+            }
+        }
+
+        [Fact]
         public void DescriptorDialogGivesTheCheckedDescriptorsAsANewList()
         {
             RatingDescriptor violence = RatingSystem.FindDescriptor("{BE562A5F-2A80-4c28-9752-74C696E2ABAF}");
@@ -98,13 +153,14 @@ namespace GameManager.Tests
                 dlg.Descriptors = current;
                 CheckedListBox list = Get<CheckedListBox>(dlg, "lstDescriptors");
                 Assert.Equal(RatingSystem.Descriptors.Count(), list.Items.Count);
-                WhenShown(() =>
+                DialogResult result = DialogResult.None;
+                ShowWith(() => result = dlg.ShowDialog(), () =>
                 {
                     list.SetItemChecked(list.Items.IndexOf(sexualThemes), true);
                     Get<Button>(dlg, "btnOk").PerformClick();
                 });
 
-                Assert.Equal(DialogResult.OK, dlg.ShowDialog());
+                Assert.Equal(DialogResult.OK, result);
                 current.Clear();
                 Assert.Equal(new[] { sexualThemes, violence }, dlg.Descriptors);
             }
@@ -115,8 +171,7 @@ namespace GameManager.Tests
         {
             using (HelpForm form = new HelpForm())
             {
-                WhenShown(() => Get<Button>(form, "btnClose").PerformClick());
-                form.ShowDialog();
+                ShowWith(() => form.ShowDialog(), () => Get<Button>(form, "btnClose").PerformClick());
                 Assert.False(form.Visible);
             }
         }
