@@ -45,7 +45,7 @@ namespace GameManager.Tests
 
             Assert.False(result.IsSuccess);
             Assert.Equal("游戏信息验证错误。字段：可执行文件路径。原因：文件不存在。", result.Message);
-            Assert.False(TestGames.IsRegistered(game.InstallID, false));
+            Assert.Null(TestGames.OpenEntry(game.InstallID, false));
         }
 
         [Fact]
@@ -125,7 +125,7 @@ namespace GameManager.Tests
         [Fact]
         public void ModifiedCustomGameIsRewrittenInPlace()
         {
-            Game game = TestGames.AddGame("改前");
+            Game game = TestGames.Load(TestGames.AddGame("改前").InstallID);
             game.Name = "改后";
             game.Genre = "角色扮演";
 
@@ -146,7 +146,7 @@ namespace GameManager.Tests
             Assert.True(TestGames.Controller.UpdateGame(game).IsSuccess);
 
             Assert.NotEqual(oldID, game.InstallID);
-            Assert.False(TestGames.IsRegistered(oldID, false));
+            Assert.Null(TestGames.OpenEntry(oldID, false));
             Assert.Null(GameBackupDepotFactory.Product.Find(oldID));
             Assert.True(TestGames.Load(game.InstallID).ForAllUsers);
         }
@@ -204,7 +204,7 @@ namespace GameManager.Tests
 
             Assert.True(TestGames.Controller.DeleteGame(game).IsSuccess);
 
-            Assert.False(TestGames.IsRegistered(game.InstallID, false));
+            Assert.Null(TestGames.OpenEntry(game.InstallID, false));
             Assert.False(File.Exists(game.GDFPath));
             Assert.Null(TestGames.Find(game.InstallID));
         }
@@ -218,7 +218,7 @@ namespace GameManager.Tests
 
             Assert.True(TestGames.Controller.DeleteGame(game).IsSuccess);
 
-            Assert.False(TestGames.IsRegistered(installID, true));
+            Assert.Null(TestGames.OpenEntry(installID, true));
             Assert.Equal(string.Empty, GameBoxArtDepotFactory.Product.GetBoxArtPath(installID, true));
             Assert.Equal(string.Empty, GameTaskDepotFactory.Product.Open(installID, true).GetPrimaryPlayTask().ExecutablePath);
         }

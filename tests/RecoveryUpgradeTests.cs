@@ -54,7 +54,7 @@ namespace GameManager.Tests
             OperationResult op = TestGames.Controller.UpgradeGame(old, out result);
 
             Assert.True(op.IsSuccess, op.Message);
-            Assert.False(TestGames.IsRegistered(installID, false));
+            Assert.Null(TestGames.OpenEntry(installID, false));
             Game upgraded = TestGames.Load(result.InstallID);
             Assert.IsType<CustomGame>(upgraded);
             Assert.Same(RatingSystem.EveryOne, upgraded.Rating.Level);
@@ -115,7 +115,7 @@ namespace GameManager.Tests
             Assert.False(results[0].IsSuccess);
             Assert.StartsWith("游戏信息验证错误。", results[0].Message);
             Assert.Null(results[0].Result);
-            Assert.True(TestGames.IsRegistered(games[0].InstallID, false));
+            Assert.NotNull(TestGames.OpenEntry(games[0].InstallID, false));
             Assert.True(results[1].IsSuccess, results[1].Message);
         }
 

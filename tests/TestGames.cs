@@ -83,14 +83,6 @@ namespace GameManager.Tests
         }
 
         /// <summary>
-        /// 游戏是否登记在指定范围内，按游戏列表的读法读取注册表项的名称
-        /// </summary>
-        public static bool IsRegistered(string installID, bool forAllUsers)
-        {
-            return GamesKey(forAllUsers).GetSubKeyNames().Contains(installID, StringComparer.OrdinalIgnoreCase);
-        }
-
-        /// <summary>
         /// 像其它安装程序那样登记一个游戏：注册表项加启动任务
         /// </summary>
         public static string RegisterEntry(string name, bool forAllUsers, int installType, long refreshTime, string gameID)

@@ -34,6 +34,7 @@ namespace GameManager.Model {
         private void AddGamesToCollection(IEnumerable<Registry.GameRegistryEntry> gameRegistries, bool forAllUsers, ICollection<Game> gameList) {
             foreach (Registry.GameRegistryEntry entry in gameRegistries) {
                 Game game = CreateGameAccordingToRegistry(entry);
+                entry.Close();
                 // Scope comes from which registry set the entry was read from, not from the entry
                 // itself.
                 game.ForAllUsers = forAllUsers;
