@@ -4,6 +4,8 @@
 
 using System;
 using System.IO;
+using System.Linq;
+using System.Windows.Forms;
 using Microsoft.Win32;
 using Xunit;
 
@@ -12,6 +14,7 @@ using GameManager.Model;
 using GameManager.Model.Backup;
 using GameManager.Model.BoxArt;
 using GameManager.Model.Task;
+using GameManager.View;
 
 namespace GameManager.Tests
 {
@@ -94,6 +97,8 @@ namespace GameManager.Tests
             Assert.Equal("老开发商", game.Developer.Name);
             Assert.Equal(Path.Combine(game.DirectoryPath, "game.exe"), game.ExecutablePath);
             Assert.Equal(installID + ".png", Path.GetFileName(game.BoxArtPath));
+            // 图片框经由URI读取图片
+            Assert.True(File.Exists(new Uri(game.BoxArtPath).LocalPath));
         }
 
         [Fact]
@@ -190,10 +195,17 @@ namespace GameManager.Tests
             Game game = TestGames.NewGame("重设图片");
             game.BoxArtPath = TestGames.MakeImage(game.DirectoryPath);
             Assert.True(TestGames.Controller.AddGame(game).IsSuccess);
-            game.BoxArtPath = string.Empty;
+            BoxArtImage box = new BoxArtImage();
+            PictureBox picture = box.Controls.OfType<PictureBox>().Single();
+            box.ImageLocation = TestGames.Load(game.InstallID).BoxArtPath;
+            TestGames.WaitUntil(() => picture.Image != picture.InitialImage);
+            Assert.NotNull(picture.Image);
 
+            ViewTests.Raise(box, "mnuResetImage_Click", EventArgs.Empty);
+            game.BoxArtPath = box.ImageLocation;
+
+            Assert.Null(picture.Image);
             Assert.True(TestGames.Controller.UpdateGame(game).IsSuccess);
-
             Assert.Equal(string.Empty, TestGames.Load(game.InstallID).BoxArtPath);
         }
 

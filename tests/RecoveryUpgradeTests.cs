@@ -80,13 +80,8 @@ namespace GameManager.Tests
             {
                 transaction.Stop();
             }
-            for (int i = 0; !finished && i < 6000; ++i)
-            {
-                Application.DoEvents();
-                Thread.Sleep(10);
-            }
+            TestGames.WaitUntil(() => finished);
             SynchronizationContext.SetSynchronizationContext(oldContext);
-            Assert.True(finished);
             return results;
         }
 

@@ -5,6 +5,8 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
 using Microsoft.Win32;
 using Xunit;
 
@@ -133,6 +135,19 @@ namespace GameManager.Tests
         public static Game Find(string installID)
         {
             return Controller.GetGames().FirstOrDefault(g => g.InstallID == installID);
+        }
+
+        /// <summary>
+        /// 处理界面消息，直到条件成立；一分钟内不成立则失败
+        /// </summary>
+        public static void WaitUntil(Func<bool> done)
+        {
+            for (int i = 0; !done() && i < 6000; ++i)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+            Assert.True(done());
         }
 
         public static Game Load(string installID)

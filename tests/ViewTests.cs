@@ -25,7 +25,7 @@ namespace GameManager.Tests
         /// <summary>
         /// 如用户点击那样调用窗口的事件响应方法
         /// </summary>
-        private static object Raise(object owner, string handler, EventArgs e)
+        internal static object Raise(object owner, string handler, EventArgs e)
         {
             return owner.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.DeclaredOnly).Invoke(owner, new object[] { owner, e });
         }

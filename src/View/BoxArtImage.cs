@@ -27,6 +27,11 @@ namespace GameManager.View
 
                 //设置图片
                 picImage.ImageLocation = value;
+                // Mono不会因空路径清除异步载入的图片,在此一并清除
+                if( string.IsNullOrEmpty( value ) )
+                {
+                    picImage.Image = null;
+                }
             }
         }
 

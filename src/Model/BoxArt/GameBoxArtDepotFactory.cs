@@ -32,7 +32,7 @@ namespace GameManager.Model.BoxArt
         {
             // Box art sits in a GamesBoxArt folder one level below the task root used by
             // GameTaskDepotFactory.
-            const string boxArtRelativePath = @"Microsoft\Windows\GameExplorer\GamesBoxArt";
+            string boxArtRelativePath = Path.Combine("Microsoft", "Windows", "GameExplorer", "GamesBoxArt");
             string allUsersPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), boxArtRelativePath);
             string curUserPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), boxArtRelativePath);
 

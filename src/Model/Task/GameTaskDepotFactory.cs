@@ -31,7 +31,7 @@ namespace GameManager.Model.Task
         {
             // Task folders per install ID live directly under this GameExplorer root for each user
             // scope.
-            const string taskRelativePath = @"Microsoft\Windows\GameExplorer";
+            string taskRelativePath = Path.Combine("Microsoft", "Windows", "GameExplorer");
             string allUsersPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), taskRelativePath);
             string curUserPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), taskRelativePath);
 
