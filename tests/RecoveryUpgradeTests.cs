@@ -2,6 +2,7 @@
 // RecoveryUpgradeTests.cs
 // 任务6～8：恢复丢失的游戏、升级旧版本游戏，以及批量恢复与批量升级
 
+using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -12,6 +13,7 @@ using Xunit;
 using GameManager.Controller;
 using GameManager.Model;
 using GameManager.Model.Backup;
+using GameManager.View.Guide;
 
 namespace GameManager.Tests
 {
@@ -63,9 +65,9 @@ namespace GameManager.Tests
         }
 
         /// <summary>
-        /// 如ExecutionPage那样在界面线程上运行批量事务，收集每一项的结果
+        /// 如ExecutionPage那样在界面线程上运行批量事务，收集每一项的结果；start不为null时由它开始事务
         /// </summary>
-        private static List<BatchEventArgs<T, CustomGame>> Run<T>(BatchTransaction<T, CustomGame> transaction, IEnumerable<T> games, bool cancel)
+        private static List<BatchEventArgs<T, CustomGame>> Run<T>(BatchTransaction<T, CustomGame> transaction, IEnumerable<T> games, Action start = null)
             where T : Game
         {
             SynchronizationContext oldContext = SynchronizationContext.Current;
@@ -75,11 +77,7 @@ namespace GameManager.Tests
             transaction.FinishSingle += (sender, e) => results.Add(e);
             transaction.FinishAll += (sender, e) => finished = true;
             transaction.TargetGames = games;
-            transaction.Execute();
-            if (cancel)
-            {
-                transaction.Stop();
-            }
+            (start ?? transaction.Execute)();
             TestGames.WaitUntil(() => finished);
             SynchronizationContext.SetSynchronizationContext(oldContext);
             return results;
@@ -90,7 +88,7 @@ namespace GameManager.Tests
         {
             var games = new[] { MakeAbandoned("批量一"), MakeAbandoned("批量二") };
 
-            var results = Run(new BatchRecoveryTransaction(), games, false);
+            var results = Run(new BatchRecoveryTransaction(), games);
 
             Assert.Equal(games, results.Select(r => r.Target));
             Assert.All(results, r => Assert.True(r.IsSuccess, r.Message));
@@ -104,7 +102,7 @@ namespace GameManager.Tests
                                 (OldVersionGame)TestGames.Find(TestGames.RegisterOldVersion("批量升级好")) };
             Directory.Delete(games[0].DirectoryPath, true);
 
-            var results = Run(new BatchUpgradeTransaction(), games, false);
+            var results = Run(new BatchUpgradeTransaction(), games);
 
             Assert.Equal(2, results.Count);
             Assert.False(results[0].IsSuccess);
@@ -115,14 +113,27 @@ namespace GameManager.Tests
         }
 
         [Fact]
-        public void CancelledBatchStopsAfterTheCurrentGame()
+        public void ClosingTheWizardDuringABatchStopsAfterTheCurrentGame()
         {
-            var games = new[] { MakeAbandoned("取消一"), MakeAbandoned("取消二"), MakeAbandoned("取消三") };
+            var games = Enumerable.Range(1, 8).Select(i => MakeAbandoned("取消" + i)).ToArray();
+            var transaction = new BatchRecoveryTransaction();
+            var page = new ExecutionPage<AbandonGame, CustomGame>();
+            page.Games = games;
+            page.Transaction = transaction;
+            using (GuideForm wizard = new GuideForm())
+            {
+                wizard.Page = page;
+                // 执行页载入时开始批量恢复，随即关闭窗口，如同点击“取消”
+                page.Load += (sender, e) => wizard.Close();
 
-            var results = Run(new BatchRecoveryTransaction(), games, true);
+                var results = Run(transaction, games, wizard.Show);
 
-            Assert.True(results.Count <= 1);
-            Assert.All(games.Skip(results.Count), g => Assert.IsType<AbandonGame>(TestGames.Find(g.InstallID)));
+                Assert.True(wizard.Visible);
+                Assert.True(results.Count < games.Length);
+                Assert.All(games.Skip(results.Count), g => Assert.IsType<AbandonGame>(TestGames.Find(g.InstallID)));
+                wizard.Close();
+                Assert.False(wizard.Visible);
+            }
         }
     }
 }

@@ -116,6 +116,23 @@ namespace GameManager.View.Guide
 
             OnGuideEvent(Cancel);
         }
+
+        /// <summary>
+        /// 通过窗口关闭(标题栏按钮、Alt+F4、Close())视同点击“取消”:“取消”可用而当前页拒绝时,窗口保持打开.
+        /// </summary>
+        /// <remarks>
+        /// Under Mono every close carries CloseReason.UserClosing, also the one after the Finish or
+        /// Cancel handler set DialogResult, so the page is asked then too; a page that refuses 取消
+        /// never reaches those handlers while 取消 is enabled.
+        /// </remarks>
+        protected override void OnFormClosing(FormClosingEventArgs e)
+        {
+            if (e.CloseReason == CloseReason.UserClosing && btnCancel.Enabled && m_page != null && !m_page.OnCancel())
+            {
+                e.Cancel = true;
+            }
+            base.OnFormClosing(e);
+        }
         #endregion // 控件事件响应方法
 
         #region 私有方法
