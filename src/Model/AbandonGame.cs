@@ -33,7 +33,7 @@ namespace GameManager.Model
             MakeGDF();
             
             // 删除游戏在仓库中的启动项
-            Task.GameTaskDepotFactory.Product.Delete(InstallID, !ForAllUsers);
+            Task.GameTaskDepotFactory.Product.Delete(InstallID, ForAllUsers);
 
             Backup.GameBackupDepotFactory.Product.AddOrUpdate(this);
         }
