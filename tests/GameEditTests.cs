@@ -174,6 +174,9 @@ namespace GameManager.Tests
             Assert.Equal("新开发商", loaded.Developer.Name);
             Assert.Equal("-window", loaded.Arguments);
             Assert.Equal(installID + ".png", Path.GetFileName(loaded.BoxArtPath));
+            // 以已保存的图片再设置一次，图片仍在
+            GameBoxArtDepotFactory.Product.SetBoxArt(installID, false, loaded.BoxArtPath);
+            Assert.True(File.Exists(loaded.BoxArtPath));
         }
 
         [Fact]
@@ -187,6 +190,8 @@ namespace GameManager.Tests
             Assert.True(TestGames.Controller.UpdateGame(abandoned).IsSuccess);
 
             Assert.Equal("模拟", TestGames.Load(game.InstallID).Genre);
+            // 残留的启动项从游戏自己的用户范围中删除
+            Assert.Equal(string.Empty, GameTaskDepotFactory.Product.Open(game.InstallID, false).GetPrimaryPlayTask().ExecutablePath);
         }
 
         [Fact]

@@ -64,9 +64,14 @@ namespace GameManager.Model.BoxArt
         /// <param name="boxArtPath">要设置的游戏图片的路径,如果为空则删除图片</param>
         public void SetBoxArt(string installID, bool forAllUsers, string boxArtPath)
         {
-            // Any old image is removed before anything else, so an empty or missing new path
-            // leaves the game with no box art.
+            // Unless the new path is the stored image itself, any old image is removed before
+            // anything else, so an empty or missing new path leaves the game with no box art.
             string oldPath = GetBoxArtPath(installID, forAllUsers);
+            if (String.Compare(oldPath, boxArtPath, true) == 0)
+            {
+                // 新图片即已保存的图片,无需改动
+                return;
+            }
             if (!String.IsNullOrEmpty(oldPath))
             {
                 // 删除原始数据
