@@ -236,12 +236,11 @@ namespace GameManager.Model.GDF
             {
                 string tmpStr = game.Version.FilePath;
                 // Paths inside the game directory are stored as relative paths so the read step
-                // can rebuild them.
-                if (tmpStr.StartsWith(game.DirectoryPath, stringComparison))
+                // can rebuild them; a sibling folder that only begins with the same name is not
+                // inside it.
+                if (tmpStr.StartsWith(game.DirectoryPath.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar, stringComparison))
                 {
                     tmpStr = tmpStr.Remove(0, game.DirectoryPath.Length);
-                    // Throws IndexOutOfRange when the path equals the directory exactly, since
-                    // nothing remains after removal.
                     if (tmpStr[0] == Path.DirectorySeparatorChar)
                     {
                         tmpStr = tmpStr.Remove(0, 1);
