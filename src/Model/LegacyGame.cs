@@ -127,10 +127,13 @@ namespace GameManager.Model {
             Genre = regEntry.Genre;
             ReleaseDate = regEntry.ReleaseDate;
 
-            // Subclass hook. It sees the open entry after the common fields are read.
-            OnLoadRegistryInfo(regEntry);
-
-            regEntry.Close();
+            // Subclass hook. It sees the open entry after the common fields are read; the entry is
+            // closed even when the hook throws.
+            try {
+                OnLoadRegistryInfo(regEntry);
+            } finally {
+                regEntry.Close();
+            }
 
             // 读取封面路径
             BoxArtPath = GameBoxArtDepotFactory.Product.GetBoxArtPath(InstallID, ForAllUsers);
