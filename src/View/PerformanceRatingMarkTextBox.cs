@@ -127,6 +127,11 @@ namespace GameManager.View
                 // 没有则将填写状态设为无
                 m_hasDecimalPoint = false;
             }
+            else
+            {
+                // 有则记录已经有小数点,如由代码设置的值
+                m_hasDecimalPoint = true;
+            }
         }
 
         /// <summary>
