@@ -137,6 +137,7 @@ namespace GameManager.View
                 txtRatingDescriptors.ClearDescriptor();
                 txtRatingDescriptors.AddDescriptors(dlg.Descriptors);
             }
+            dlg.Dispose();
         }
 
         /// <summary>
@@ -273,6 +274,7 @@ namespace GameManager.View
                 treGames.RefreshGames(m_controller.GetGames());
                 SetCurGame(null);
             }
+            form.Dispose();
         }
 
         /// <summary>
@@ -321,6 +323,7 @@ namespace GameManager.View
         {
             HelpForm form = new HelpForm();
             form.ShowDialog();
+            form.Dispose();
         }
 
         #region 状态管理
